@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using TelvoTec.DocumentManagement.Infrastructure.DataAccess;
-using TelvoTec.DocumentManagement.Infrastructure.DataAccess.DomainMappers;
 
 namespace TelvoTec.DocumentManagement
 {

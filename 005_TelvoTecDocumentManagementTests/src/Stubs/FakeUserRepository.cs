@@ -85,7 +85,7 @@ namespace TelvoTec.DocumentManagement.Tests.Stubs
                                 ID =1,
                                 PasswordHash = "abcdefgh",
                                 PasswordSalt = "sare",
-                                UserLevel = (int)UserRoles.Employee,
+                                UserLevel = (int)UserLevels.WorkshopMember,
                                 Username = "jdoe",
                                 Workshop = null
                             }

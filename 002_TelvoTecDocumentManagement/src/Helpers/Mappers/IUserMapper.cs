@@ -1,0 +1,9 @@
+using TelvoTec.DocumentManagement.Core.Models;
+using TelvoTec.DocumentManagement.Models;
+
+namespace TelvoTec.DocumentManagement.Helpers.Mappers
+{
+	public interface IUserMapper : IMapper<UserViewModel, User>
+	{
+	}
+}
