@@ -3,10 +3,11 @@
 # project's database, builds the solution, then:
 #   ./run.sh test      runs the tests
 #   ./run.sh console   runs the console program (lists the available team managers)
+#   ./run.sh web       serves the web application on http://127.0.0.1:8080/ until stopped
 set -euo pipefail
 cd "$(dirname "$0")"
 
-packages="mono-complete libmono-system-web-mvc3.0-cil mariadb-server"
+packages="mono-complete libmono-system-web-mvc3.0-cil mariadb-server mono-fastcgi-server4 nginx-light"
 if ! dpkg -s $packages >/dev/null 2>&1; then
     apt-get update -q && DEBIAN_FRONTEND=noninteractive apt-get install -y -q $packages
 fi
@@ -35,5 +36,12 @@ dotnet build TelvoTec.DocumentManagement.slnx -v q -nologo
 case "${1:-}" in
     test) dotnet test TelvoTec.DocumentManagement.slnx --no-build ;;
     console) mono 001_TelvoTecDocumentManagementConsol/bin/Debug/net48/TelvoTec.DocumentManagement.Console.exe ;;
-    *) echo "usage: $0 test|console" >&2; exit 2 ;;
+    web)
+        mkdir -p .data/nginx
+        fastcgi-mono-server4 /applications=/:"$PWD/002_TelvoTecDocumentManagement" /socket=tcp:127.0.0.1:9000 \
+            >.data/fastcgi.log 2>&1 &
+        trap 'kill $!' EXIT
+        echo "Serving http://127.0.0.1:8080/ (Ctrl-C stops it)"
+        nginx -p "$PWD/" -c 002_TelvoTecDocumentManagement/nginx.conf ;;
+    *) echo "usage: $0 test|console|web" >&2; exit 2 ;;
 esac

@@ -1,0 +1,1 @@
+<%@ Application Inherits="TelvoTec.DocumentManagement.MvcApplication" Language="C#" %>

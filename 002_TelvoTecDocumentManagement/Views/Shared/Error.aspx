@@ -1,0 +1,7 @@
+<%@ Page Language="C#" Inherits="System.Web.Mvc.ViewPage<System.Web.Mvc.HandleErrorInfo>" %>
+<html>
+<head><title>Error</title></head>
+<body>
+    <h2>Sorry, an error occurred while processing your request.</h2>
+</body>
+</html>
