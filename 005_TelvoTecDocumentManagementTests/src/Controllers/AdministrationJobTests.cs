@@ -1,6 +1,9 @@
 namespace TelvoTec.DocumentManagement.Tests.Controllers
 {
+    using System;
     using System.Linq;
+    using System.Security.Cryptography;
+    using System.Text;
     using System.Web.Mvc;
     using NUnit.Framework;
     using TelvoTec.DocumentManagement.Controllers;
@@ -124,6 +127,9 @@ namespace TelvoTec.DocumentManagement.Tests.Controllers
             Assert.AreEqual(workshop.ID, user.Workshop.ID);
             Assert.IsNotEmpty(user.PasswordSalt);
             Assert.AreEqual(new CryptographerService().GetPasswordHash("secret1", user.PasswordSalt), user.PasswordHash);
+            // The hash is slow to compute: no single SHA-512 of the password, pepper and salt.
+            using (SHA512 sha512 = SHA512.Create())
+                Assert.AreNotEqual(Convert.ToBase64String(sha512.ComputeHash(Encoding.UTF8.GetBytes("secret1hash-pepper.example" + user.PasswordSalt))), user.PasswordHash);
         }
 
         [Test]
