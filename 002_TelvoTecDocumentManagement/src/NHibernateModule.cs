@@ -21,7 +21,11 @@ namespace TelvoTec.DocumentManagement
 
         private void CloseTransactionAndSession(Object sender, EventArgs e)
         {
-            NHibernateHelper.Instance.CommitTransaction();
+            // A request that ended in an unhandled error keeps none of its changes.
+            if (HttpContext.Current.Error == null)
+                NHibernateHelper.Instance.CommitTransaction();
+            else
+                NHibernateHelper.Instance.RollbackTransaction();
             NHibernateHelper.Instance.CloseSession();
         }
 
