@@ -30,18 +30,18 @@ CREATE USER IF NOT EXISTS 'documentmanagement'@'localhost' IDENTIFIED BY 'docume
 CREATE USER IF NOT EXISTS 'documentmanagement'@'127.0.0.1' IDENTIFIED BY 'documentmanagement';
 GRANT ALL ON documentmanagement.* TO 'documentmanagement'@'localhost', 'documentmanagement'@'127.0.0.1';
 SQL
-sql documentmanagement < 004_TelvoTecDocumentManagementInfras/schema.sql
+sql documentmanagement < TelvoTec.DocumentManagement.Infrastructure/schema.sql
 
 dotnet build TelvoTec.DocumentManagement.slnx -v q -nologo
 case "${1:-}" in
     test) dotnet test TelvoTec.DocumentManagement.slnx --no-build ;;
-    console) mono 001_TelvoTecDocumentManagementConsol/bin/Debug/net48/TelvoTec.DocumentManagement.Console.exe ;;
+    console) mono TelvoTec.DocumentManagement.Console/bin/Debug/net48/TelvoTec.DocumentManagement.Console.exe ;;
     web)
         mkdir -p .data/nginx
-        fastcgi-mono-server4 /applications=/:"$PWD/002_TelvoTecDocumentManagement" /socket=tcp:127.0.0.1:9000 \
+        fastcgi-mono-server4 /applications=/:"$PWD/TelvoTec.DocumentManagement" /socket=tcp:127.0.0.1:9000 \
             >.data/fastcgi.log 2>&1 &
         trap 'kill $!' EXIT
         echo "Serving http://127.0.0.1:8080/ (Ctrl-C stops it)"
-        nginx -p "$PWD/" -c 002_TelvoTecDocumentManagement/nginx.conf ;;
+        nginx -p "$PWD/" -c TelvoTec.DocumentManagement/nginx.conf ;;
     *) echo "usage: $0 test|console|web" >&2; exit 2 ;;
 esac

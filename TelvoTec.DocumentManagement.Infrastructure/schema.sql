@@ -1,4 +1,4 @@
--- Tables of the NHibernate mappings in src/DataAccess/Mappings.hbm.xml.
+-- Tables of the NHibernate mappings in DataAccess/Mappings.hbm.xml.
 CREATE TABLE IF NOT EXISTS Users (
     ID INT AUTO_INCREMENT PRIMARY KEY,
     Username VARCHAR(255),
