@@ -18,7 +18,7 @@ namespace TelvoTec.DocumentManagement.Tests.Controllers
     /// has been flushed and cleared as a new request would find it.
     /// </summary>
     [TestFixture]
-    public class AdministrationJobTests
+    public class AdministrationFormTests
     {
         [SetUp]
         public void EmptyDatabase()
