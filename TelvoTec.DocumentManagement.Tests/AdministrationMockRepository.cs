@@ -22,8 +22,8 @@ namespace TelvoTec.DocumentManagement.Tests
         {
             get
             {
-                var repository = new Mock<User>();
-                return repository.Object;
+                var mock = new Mock<User>();
+                return mock.Object;
             }
         }
 
@@ -31,8 +31,8 @@ namespace TelvoTec.DocumentManagement.Tests
         {
             get
             {
-                var repository = new Mock<UserViewModel>();
-                return repository.Object;
+                var mock = new Mock<UserViewModel>();
+                return mock.Object;
             }
         }
 
@@ -40,8 +40,8 @@ namespace TelvoTec.DocumentManagement.Tests
         {
             get
             {
-                var repository = new Mock<TeamViewModel>();
-                return repository.Object;
+                var mock = new Mock<TeamViewModel>();
+                return mock.Object;
             }
         }
 
@@ -49,8 +49,8 @@ namespace TelvoTec.DocumentManagement.Tests
         {
             get
             {
-                var repository = new Mock<WorkshopViewModel>();
-                return repository.Object;
+                var mock = new Mock<WorkshopViewModel>();
+                return mock.Object;
             }
         }
   
@@ -60,42 +60,42 @@ namespace TelvoTec.DocumentManagement.Tests
         /// </summary>
         public IUserRepository GetUserRepository()
         {
-            var repository = new Mock<IUserRepository>();
-            return repository.Object;                
+            var mock = new Mock<IUserRepository>();
+            return mock.Object;                
         }
 
         public IWorkshopRepository GetWorkshopRepository()
         {
-            var repository = new Mock<IWorkshopRepository>();
-            return repository.Object;
+            var mock = new Mock<IWorkshopRepository>();
+            return mock.Object;
         }
 
         public ITeamRepository GetTeamRepository()
         {
-            var repository = new Mock<ITeamRepository>();
-            return repository.Object;
+            var mock = new Mock<ITeamRepository>();
+            return mock.Object;
         }
 
         public ICryptographerService GetCryptographerService()
         {
-            var repository = new Mock<ICryptographerService>();
-            return repository.Object;
+            var mock = new Mock<ICryptographerService>();
+            return mock.Object;
         }
 
         public IUserMapper GetUserMapper()
         {
-            var repository = new Mock<IUserMapper>();
+            var mock = new Mock<IUserMapper>();
             // Any User, including null, maps to a fresh mocked view model rather than one built
             // from the input.
-            repository.Setup(m => m.MapToViewModel(It.IsAny<User>())).Returns(UserViewModel);
-            return repository.Object;
+            mock.Setup(m => m.MapToViewModel(It.IsAny<User>())).Returns(UserViewModel);
+            return mock.Object;
         }
 
         public ITeamMapper GetTeamMapper()
         {
-            var repository = new Mock<ITeamMapper>();
-            repository.Setup(m => m.MapToViewModel(It.IsAny<Team>())).Returns(TeamViewModel);
-            return repository.Object;
+            var mock = new Mock<ITeamMapper>();
+            mock.Setup(m => m.MapToViewModel(It.IsAny<Team>())).Returns(TeamViewModel);
+            return mock.Object;
         }
 
         /// <summary>
@@ -104,33 +104,33 @@ namespace TelvoTec.DocumentManagement.Tests
         /// </summary>
         public IUserValidator GetUserValidator(bool isValid)
         {
-            var repository = new Mock<IUserValidator>();
-            repository.Setup(v => v.IsInsertValid()).Returns(isValid);
-            return repository.Object;
+            var mock = new Mock<IUserValidator>();
+            mock.Setup(v => v.IsInsertValid()).Returns(isValid);
+            return mock.Object;
         }
 
         public ITeamValidator GetTeamValidator(bool isValid)
         {
-            var repository = new Mock<ITeamValidator>();
-            repository.Setup(v => v.IsInsertValid()).Returns(isValid);
-            return repository.Object;
+            var mock = new Mock<ITeamValidator>();
+            mock.Setup(v => v.IsInsertValid()).Returns(isValid);
+            return mock.Object;
         }
 
         public IWorkshopValidator GetWorkshopValidator(bool isValid)
         {
-            var repository = new Mock<IWorkshopValidator>();
-            repository.Setup(v => v.IsInsertValid()).Returns(isValid);
-            return repository.Object;
+            var mock = new Mock<IWorkshopValidator>();
+            mock.Setup(v => v.IsInsertValid()).Returns(isValid);
+            return mock.Object;
         }
 
         /// <summary>
         /// Same pattern as the other mappers: any Workshop maps to a new mocked view model.
         /// </summary>
-        public IWorkshopMapper GetWokshopMapper()
+        public IWorkshopMapper GetWorkshopMapper()
         {
-            var repository = new Mock<IWorkshopMapper>();
-            repository.Setup(m => m.MapToViewModel(It.IsAny<Workshop>())).Returns(WorkshopViewModel);
-            return repository.Object;
+            var mock = new Mock<IWorkshopMapper>();
+            mock.Setup(m => m.MapToViewModel(It.IsAny<Workshop>())).Returns(WorkshopViewModel);
+            return mock.Object;
         }
     }
 }

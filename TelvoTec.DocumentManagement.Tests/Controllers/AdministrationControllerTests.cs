@@ -56,7 +56,7 @@ namespace TelvoTec.DocumentManagement.Tests.Controllers
             // Validators default to valid; tests for the invalid path replace one and rebuild the
             // controller.
             _userValidator = _administrationMockRepository.GetUserValidator(true);
-            _workshopMapper = _administrationMockRepository.GetWokshopMapper();
+            _workshopMapper = _administrationMockRepository.GetWorkshopMapper();
             _teamMapper = _administrationMockRepository.GetTeamMapper();
             _teamValidator = _administrationMockRepository.GetTeamValidator(true);
             _workshopValidator = _administrationMockRepository.GetWorkshopValidator(true);
