@@ -119,9 +119,7 @@ namespace TelvoTec.DocumentManagement.Infrastructure.DataAccess
         /// <returns></returns>
         public User[] GetAvailableWorkshopManagers()
         {
-            // Level 1 is read as workshop manager here; this must match the values stored in
-            // UserLevel.
-            return (from u in GetByUserLevel(1)
+            return (from u in GetByUserLevel((int)UserLevels.WorkshopManager)
                     where u.ManagesWorkshop == null
                     select u).ToArray();
         }
@@ -133,9 +131,8 @@ namespace TelvoTec.DocumentManagement.Infrastructure.DataAccess
         /// <returns></returns>
         public User[] GetAvailableTeamManagers()
         {
-            // Level 2 is read as team manager; filtering happens in memory after all level 2 users
-            // are loaded.
-            return (from u in GetByUserLevel(2)
+            // Filtering happens in memory after all team managers are loaded.
+            return (from u in GetByUserLevel((int)UserLevels.TeamManager)
                     where u.ManagesTeam == null
                     select u).ToArray();
         }

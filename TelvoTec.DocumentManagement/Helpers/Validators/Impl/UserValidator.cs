@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using TelvoTec.DocumentManagement.Core.Models;
 using TelvoTec.DocumentManagement.Core.Models.Repositories;
 using TelvoTec.DocumentManagement.Infrastructure;
 using TelvoTec.DocumentManagement.Models;
@@ -56,9 +57,9 @@ namespace TelvoTec.DocumentManagement.Helpers.Validators.Impl
                 else if (!ValidationHelper.IsValidEmail(_viewModel.Email))
                     errors.Add(new ValidationError("Email is not valid", "Email"));
 
-                if (_viewModel.UserLevel == 0 && !_viewModel.WorkshopID.HasValue)
+                if (_viewModel.UserLevel == (int)UserLevels.WorkshopMember && !_viewModel.WorkshopID.HasValue)
                     errors.Add(new ValidationError("User must belong to a Workshop", "WorkshopID"));
-                if (_viewModel.UserLevel != 0 && _viewModel.WorkshopID.HasValue)
+                if (_viewModel.UserLevel != (int)UserLevels.WorkshopMember && _viewModel.WorkshopID.HasValue)
                     errors.Add(new ValidationError("User with this Role cannot belong to a Workshop", "WorkshopID"));
 
 
