@@ -30,9 +30,8 @@ namespace TelvoTec.DocumentManagement.Infrastructure.DataAccess
         /// <returns></returns>
         public Team GetByID(int id)
         {
-            Team team = (Team)Session.CreateCriteria(typeof(Team))
+            return (Team)Session.CreateCriteria(typeof(Team))
                 .Add(Restrictions.Eq("ID", id)).UniqueResult();
-            return team;
         }
 
         /// <summary>

@@ -108,8 +108,7 @@ namespace TelvoTec.DocumentManagement.Infrastructure.DataAccess
             IQuery query = Session.CreateQuery("from User u where u.UserLevel=:level order by u.Lastname asc");
             query.SetInt32("level", userLevel);
 
-            User[] users = query.List<User>().ToArray();
-            return users;
+            return query.List<User>().ToArray();
         }
 
         /// <summary>

@@ -30,9 +30,8 @@ namespace TelvoTec.DocumentManagement.Infrastructure.DataAccess
         /// <returns></returns>
         public Workshop GetByID(int id)
         {
-            Workshop workshop = (Workshop)Session.CreateCriteria(typeof(Workshop))
+            return (Workshop)Session.CreateCriteria(typeof(Workshop))
                 .Add(Restrictions.Eq("ID", id)).UniqueResult();
-            return workshop;
         }
 
         /// <summary>

@@ -15,8 +15,7 @@ namespace TelvoTec.DocumentManagement.Tests.Stubs
         public Workshop GetByID(int id)
         {
             // Returns null for IDs outside 1 to 3.
-            Workshop workshop = _fakeWorkshops.FirstOrDefault(w => w.ID == id);
-            return workshop;
+            return _fakeWorkshops.FirstOrDefault(w => w.ID == id);
         }
 
         /// <summary>
