@@ -117,7 +117,7 @@ namespace TelvoTec.DocumentManagement.Tests.Controllers
             ActionResult result = NewRequest().CreateUser(new UserViewModel
             {
                 Username = "JDoe", Firstname = "jANE", Lastname = "doE", Email = "JDoe@Mail.example",
-                Password = "secret1", PasswordConfirm = "secret1", UserLevel = 0, WorkshopID = workshop.ID
+                Password = "secret1", PasswordConfirm = "secret1", UserLevel = (int)UserLevels.WorkshopMember, WorkshopID = workshop.ID
             });
 
             Assert.IsInstanceOf<RedirectToRouteResult>(result);
@@ -140,7 +140,7 @@ namespace TelvoTec.DocumentManagement.Tests.Controllers
             AdministrationController controller = NewRequest();
             Assert.IsInstanceOf<ViewResult>(controller.CreateUser(new UserViewModel
             {
-                Username = "JDOE", Email = "jane@mail", Password = "short", PasswordConfirm = "short", UserLevel = 1, WorkshopID = 1
+                Username = "JDOE", Email = "jane@mail", Password = "short", PasswordConfirm = "short", UserLevel = (int)UserLevels.WorkshopManager, WorkshopID = 1
             }));
             Assert.AreEqual("Username already exists", ErrorOf(controller, "Username"));
             Assert.AreEqual("Email is not valid", ErrorOf(controller, "Email"));
@@ -150,7 +150,7 @@ namespace TelvoTec.DocumentManagement.Tests.Controllers
             controller = NewRequest();
             controller.CreateUser(new UserViewModel
             {
-                Username = "jane doe", Email = "JDOE@mail.example", Password = "secret1", PasswordConfirm = "secret2", UserLevel = 0
+                Username = "jane doe", Email = "JDOE@mail.example", Password = "secret1", PasswordConfirm = "secret2", UserLevel = (int)UserLevels.WorkshopMember
             });
             Assert.AreEqual("Username contains illegal characters. Use only letters, number , '_' or '.'", ErrorOf(controller, "Username"));
             Assert.AreEqual("Email already exists", ErrorOf(controller, "Email"));

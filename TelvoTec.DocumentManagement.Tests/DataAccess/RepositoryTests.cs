@@ -63,7 +63,7 @@ namespace TelvoTec.DocumentManagement.Tests.DataAccess
             TestDatabase.Reload();
             var repository = new UserRepository();
 
-            CollectionAssert.AreEqual(new[] { member.ID }, repository.GetByUserLevel(0).Select(u => u.ID));
+            CollectionAssert.AreEqual(new[] { member.ID }, repository.GetByUserLevel((int)UserLevels.WorkshopMember).Select(u => u.ID));
             CollectionAssert.AreEqual(new[] { freeWorkshopManager.ID }, repository.GetAvailableWorkshopManagers().Select(u => u.ID));
             CollectionAssert.AreEqual(new[] { freeTeamManager.ID }, repository.GetAvailableTeamManagers().Select(u => u.ID));
         }
